@@ -1,0 +1,86 @@
+using System;
+using GoogleMobileAds.Api;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RewardedVideoMap : MonoBehaviour {
+
+    private RewardBasedVideoAd rewardBasedVideoAd;
+    public GameObject m_Unlocker;
+
+    private string unlock_map_name;
+
+
+    // Use this for initialization
+    void Start () {
+        this.rewardBasedVideoAd = RewardBasedVideoAd.Instance;
+
+        // Called when an ad request has successfully loaded.
+        rewardBasedVideoAd.OnAdLoaded += HandleRewardBasedVideoLoaded;
+        // Called when an ad request failed to load.
+        rewardBasedVideoAd.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
+        // Called when an ad is shown.
+        rewardBasedVideoAd.OnAdOpening += HandleRewardBasedVideoOpened;
+        // Called when the ad starts to play.
+        rewardBasedVideoAd.OnAdStarted += HandleRewardBasedVideoStarted;
+        // Called when the user should be rewarded for watching a video.
+        rewardBasedVideoAd.OnAdRewarded += HandleRewardBasedVideoRewarded;
+        // Called when the ad is closed.
+        rewardBasedVideoAd.OnAdClosed += HandleRewardBasedVideoClosed;
+        // Called when the ad click caused the user to leave the application.
+        rewardBasedVideoAd.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
+
+        LoadRewardBasedAd();
+    }
+
+    public void LoadRewardBasedAd()
+    {
+        string adUnitId = "YOUR_REWARDED_AD_UNIT_ID";
+        this.rewardBasedVideoAd.LoadAd(new AdRequest.Builder().Build(), adUnitId);
+    }
+
+    public void ShowRewardBasedAd(string map_name)
+    {
+        this.unlock_map_name = map_name;
+        if (this.rewardBasedVideoAd.IsLoaded())
+        {
+            this.rewardBasedVideoAd.Show();
+        }
+        else
+        {
+            MonoBehaviour.print("Dude, your ad's not loading yet.");
+        }
+
+    }
+
+    public void HandleRewardBasedVideoLoaded(object sender, EventArgs args)
+    {
+    }
+
+    public void HandleRewardBasedVideoFailedToLoad(object sender, AdFailedToLoadEventArgs args)
+    {
+        LoadRewardBasedAd();
+    }
+
+    public void HandleRewardBasedVideoOpened(object sender, EventArgs args)
+    {
+    }
+
+    public void HandleRewardBasedVideoStarted(object sender, EventArgs args)
+    {
+    }
+
+    public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
+    {
+        LoadRewardBasedAd();
+    }
+
+    public void HandleRewardBasedVideoRewarded(object sender, Reward args)
+    {
+        m_Unlocker.GetComponent<UnlockMaps>().UnlockMap(this.unlock_map_name);
+    }
+
+    public void HandleRewardBasedVideoLeftApplication(object sender, EventArgs args)
+    {
+    }
+}
