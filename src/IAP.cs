@@ -21,6 +21,6 @@ public class IAP : MonoBehaviour {
     }
 
     public void buy_no_ads() {
-        PlayerPrefs.SetInt("no_ads", 0);
+        PlayerPrefs.SetInt("has_ads", 0);
     }
 }

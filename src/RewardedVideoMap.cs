@@ -33,6 +33,11 @@ public class RewardedVideoMap : MonoBehaviour {
         LoadRewardBasedAd();
     }
 
+    // The ad is shared, so a destroyed copy must not be rewarded again.
+    void OnDestroy () {
+        rewardBasedVideoAd.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+    }
+
     public void LoadRewardBasedAd()
     {
         string adUnitId = "YOUR_REWARDED_AD_UNIT_ID";

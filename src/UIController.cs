@@ -75,7 +75,7 @@ public class UIController : MonoBehaviour
         // An index into the wheel arrays. 0 is the wheel left unlocked below.
         PlayerPrefs.SetInt("car_wheels", 0);
         PlayerPrefs.SetInt("money", 10000);
-        PlayerPrefs.SetInt("has_ads", 0);
+        PlayerPrefs.SetInt("has_ads", 1);
         PlayerPrefs.SetInt("show_facebook",0);
         PlayerPrefs.SetInt("show_rating", 0);
 
