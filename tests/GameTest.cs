@@ -19,13 +19,12 @@ public abstract class GameTest : IDisposable
 
     protected GameTest()
     {
-        PlayerPrefs.Load(prefsFile);
-        startOutput = Output(Program.Start);
+        startOutput = Output(Restart);
     }
 
     public void Dispose() => File.Delete(prefsFile);
 
-    // Starts the program again on what the last run saved.
+    // Starts the program on what the prefs file holds: nothing at first, later what the last run saved.
     protected void Restart()
     {
         PlayerPrefs.Load(prefsFile);
