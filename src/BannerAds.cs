@@ -10,6 +10,11 @@ public class BannerAds : MonoBehaviour
         RequestBanner();
     }
 
+    private void OnDestroy()
+    {
+        bannerView.Destroy();
+    }
+
     private void RequestBanner()
     {
         string bannerUnitID = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";

@@ -29,6 +29,10 @@ public class InGameInterstitial : MonoBehaviour {
 
 	}
 
+	void OnDestroy () {
+		this.interstitial.Destroy();
+	}
+
     public void LoadAd()
     {
         // Create an empty ad request.

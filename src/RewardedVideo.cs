@@ -21,8 +21,6 @@ public class RewardedVideo : MonoBehaviour {
         rewardBasedVideoAd.OnAdOpening += HandleRewardBasedVideoOpened;
         // Called when the ad starts to play.
         rewardBasedVideoAd.OnAdStarted += HandleRewardBasedVideoStarted;
-        // Called when the user should be rewarded for watching a video.
-        rewardBasedVideoAd.OnAdRewarded += HandleRewardBasedVideoRewarded;
         // Called when the ad is closed.
         rewardBasedVideoAd.OnAdClosed += HandleRewardBasedVideoClosed;
         // Called when the ad click caused the user to leave the application.
@@ -31,9 +29,15 @@ public class RewardedVideo : MonoBehaviour {
         LoadRewardBasedAd();
     }
 
-    // The ad is shared, so a destroyed copy must not be rewarded again.
+    // The ad is shared, so a destroyed copy must leave it.
     void OnDestroy () {
+        rewardBasedVideoAd.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+        rewardBasedVideoAd.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+        rewardBasedVideoAd.OnAdOpening -= HandleRewardBasedVideoOpened;
+        rewardBasedVideoAd.OnAdStarted -= HandleRewardBasedVideoStarted;
         rewardBasedVideoAd.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        rewardBasedVideoAd.OnAdClosed -= HandleRewardBasedVideoClosed;
+        rewardBasedVideoAd.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
     }
 
     public void LoadRewardBasedAd()
@@ -46,6 +50,8 @@ public class RewardedVideo : MonoBehaviour {
     {
         if (this.rewardBasedVideoAd.IsLoaded())
         {
+            // Called when the user should be rewarded for watching this video; the ad is shared.
+            rewardBasedVideoAd.OnAdRewarded += HandleRewardBasedVideoRewarded;
             this.rewardBasedVideoAd.Show();
         }
         else
@@ -74,6 +80,7 @@ public class RewardedVideo : MonoBehaviour {
 
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
+        rewardBasedVideoAd.OnAdRewarded -= HandleRewardBasedVideoRewarded;
         LoadRewardBasedAd();
     }
 

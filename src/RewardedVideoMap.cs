@@ -23,8 +23,6 @@ public class RewardedVideoMap : MonoBehaviour {
         rewardBasedVideoAd.OnAdOpening += HandleRewardBasedVideoOpened;
         // Called when the ad starts to play.
         rewardBasedVideoAd.OnAdStarted += HandleRewardBasedVideoStarted;
-        // Called when the user should be rewarded for watching a video.
-        rewardBasedVideoAd.OnAdRewarded += HandleRewardBasedVideoRewarded;
         // Called when the ad is closed.
         rewardBasedVideoAd.OnAdClosed += HandleRewardBasedVideoClosed;
         // Called when the ad click caused the user to leave the application.
@@ -33,9 +31,15 @@ public class RewardedVideoMap : MonoBehaviour {
         LoadRewardBasedAd();
     }
 
-    // The ad is shared, so a destroyed copy must not be rewarded again.
+    // The ad is shared, so a destroyed copy must leave it.
     void OnDestroy () {
+        rewardBasedVideoAd.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+        rewardBasedVideoAd.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+        rewardBasedVideoAd.OnAdOpening -= HandleRewardBasedVideoOpened;
+        rewardBasedVideoAd.OnAdStarted -= HandleRewardBasedVideoStarted;
         rewardBasedVideoAd.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        rewardBasedVideoAd.OnAdClosed -= HandleRewardBasedVideoClosed;
+        rewardBasedVideoAd.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
     }
 
     public void LoadRewardBasedAd()
@@ -49,6 +53,8 @@ public class RewardedVideoMap : MonoBehaviour {
         this.unlock_map_name = map_name;
         if (this.rewardBasedVideoAd.IsLoaded())
         {
+            // Called when the user should be rewarded for watching this video; the ad is shared.
+            rewardBasedVideoAd.OnAdRewarded += HandleRewardBasedVideoRewarded;
             this.rewardBasedVideoAd.Show();
         }
         else
@@ -77,6 +83,7 @@ public class RewardedVideoMap : MonoBehaviour {
 
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
+        rewardBasedVideoAd.OnAdRewarded -= HandleRewardBasedVideoRewarded;
         LoadRewardBasedAd();
     }
 

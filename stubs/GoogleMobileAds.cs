@@ -35,12 +35,14 @@ namespace GoogleMobileAds.Api
         }
 
         public void LoadAd(AdRequest request) => Console.WriteLine($"Ads: smart banner shown at the {position} ({adUnitId})");
+
+        public void Destroy() => Console.WriteLine("Ads: smart banner removed");
     }
 
 #pragma warning disable CS0067 // The stand-in never fails to load and is never clicked.
     public abstract class Ad
     {
-        bool loaded;
+        protected bool loaded;
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public event EventHandler<EventArgs> OnAdOpening;
@@ -77,6 +79,8 @@ namespace GoogleMobileAds.Api
         public InterstitialAd(string adUnitId) { }
 
         public void LoadAd(AdRequest request) => Load();
+
+        public void Destroy() => loaded = false;
     }
 
     // One instance shared by all its users, as in the SDK.

@@ -211,6 +211,7 @@ public class MenuTests : GameTest
         Assert.True(Interactable("CityMap"));
         Assert.True(Shown("MountainMapLock"));
         Assert.Equal(1, PlayerPrefs.GetInt("city_map"));
+        Assert.Equal("10000", Text("MoneyText"));
     }
 
     [Fact]
