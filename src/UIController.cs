@@ -18,8 +18,8 @@ public class UIController : MonoBehaviour
     public Text m_MoneyText;
     
     GameObject lastScreen;
-    int currentWheeels;
-    int mountedWheeels;
+    int currentWheels;
+    int mountedWheels;
 
     [Header("SHOP PARAMS"), Space(3)]
     public RCC_CarControllerV3 m_Car;
@@ -131,10 +131,10 @@ public class UIController : MonoBehaviour
         m_CarColorMaterial.color = PlayerPrefsX.GetColor("car_color");
 
         //2)Load Wheels
-        currentWheeels = PlayerPrefs.GetInt("car_wheels");
+        currentWheels = PlayerPrefs.GetInt("car_wheels");
         // car_wheels must be a valid index into both wheel arrays, otherwise the SetActive calls
         // below throw.
-        mountedWheeels = PlayerPrefs.GetInt("car_wheels");
+        mountedWheels = PlayerPrefs.GetInt("car_wheels");
         // Both arrays are walked with A's length, so B must be at least as long. Entries at the
         // same index are shown and hidden together.
         for (int i = 0; i < m_CarWheelsArrayA.Length; i++)
@@ -143,8 +143,8 @@ public class UIController : MonoBehaviour
             m_CarWheelsArrayB[i].SetActive(false);
         }
 
-        m_CarWheelsArrayA[currentWheeels].SetActive(true);
-        m_CarWheelsArrayB[currentWheeels].SetActive(true);
+        m_CarWheelsArrayA[currentWheels].SetActive(true);
+        m_CarWheelsArrayB[currentWheels].SetActive(true);
 
         //3)Load Money
         m_MoneyText.text = PlayerPrefs.GetInt("money").ToString();
@@ -233,34 +233,34 @@ public class UIController : MonoBehaviour
     public void ScrollLeft()
     {
         // Hide the current pair before moving the index, or the old wheels stay visible.
-        m_CarWheelsArrayA[currentWheeels].SetActive(false);
-        m_CarWheelsArrayB[currentWheeels].SetActive(false);
+        m_CarWheelsArrayA[currentWheels].SetActive(false);
+        m_CarWheelsArrayB[currentWheels].SetActive(false);
         // Wraps from index 0 to the last wheel.
-        if (currentWheeels - 1 < 0)
+        if (currentWheels - 1 < 0)
         {
-            currentWheeels = m_CarWheelsArrayA.Length - 1;
+            currentWheels = m_CarWheelsArrayA.Length - 1;
         }
-        else { currentWheeels--; }
+        else { currentWheels--; }
 
-        m_CarWheelsArrayA[currentWheeels].SetActive(true);
-        m_CarWheelsArrayB[currentWheeels].SetActive(true);
+        m_CarWheelsArrayA[currentWheels].SetActive(true);
+        m_CarWheelsArrayB[currentWheels].SetActive(true);
 
         WheelState();
     }
 
     public void ScrollRight()
     {
-        m_CarWheelsArrayA[currentWheeels].SetActive(false);
-        m_CarWheelsArrayB[currentWheeels].SetActive(false);
+        m_CarWheelsArrayA[currentWheels].SetActive(false);
+        m_CarWheelsArrayB[currentWheels].SetActive(false);
         // Wraps from the last wheel back to 0.
-        if (currentWheeels + 1 == m_CarWheelsArrayA.Length)
+        if (currentWheels + 1 == m_CarWheelsArrayA.Length)
         {
-            currentWheeels = 0;
+            currentWheels = 0;
         }
-        else { currentWheeels++; }
+        else { currentWheels++; }
 
-        m_CarWheelsArrayA[currentWheeels].SetActive(true);
-        m_CarWheelsArrayB[currentWheeels].SetActive(true);
+        m_CarWheelsArrayA[currentWheels].SetActive(true);
+        m_CarWheelsArrayB[currentWheels].SetActive(true);
 
         WheelState();
     }
@@ -277,21 +277,21 @@ public class UIController : MonoBehaviour
             m_CarWheelsArrayB[i].SetActive(false);
         }
 
-        m_CarWheelsArrayA[mountedWheeels].SetActive(true);
-        m_CarWheelsArrayB[mountedWheeels].SetActive(true);
+        m_CarWheelsArrayA[mountedWheels].SetActive(true);
+        m_CarWheelsArrayB[mountedWheels].SetActive(true);
     }
 
     public void WheelsReset()
     {
-        currentWheeels = mountedWheeels;
+        currentWheels = mountedWheels;
         for (int i = 0; i < m_CarWheelsArrayA.Length; i++)
         {
             m_CarWheelsArrayA[i].SetActive(false);
             m_CarWheelsArrayB[i].SetActive(false);
         }
 
-        m_CarWheelsArrayA[currentWheeels].SetActive(true);
-        m_CarWheelsArrayB[currentWheeels].SetActive(true);
+        m_CarWheelsArrayA[currentWheels].SetActive(true);
+        m_CarWheelsArrayB[currentWheels].SetActive(true);
 
         WheelState();
     }
@@ -301,10 +301,10 @@ public class UIController : MonoBehaviour
         // The stored lock array is indexed with the preview index, so it must be at least as long
         // as m_CarWheelsArrayA. 0 means owned and 1 means locked. Any other value leaves the
         // button as it was.
-        switch (PlayerPrefsX.GetIntArray("locked_wheels")[currentWheeels])
+        switch (PlayerPrefsX.GetIntArray("locked_wheels")[currentWheels])
         {
             case 0:
-                if (currentWheeels == mountedWheeels)
+                if (currentWheels == mountedWheels)
                 {
                     m_BuyWheelButton.SetActive(false);
                 }
@@ -318,10 +318,10 @@ public class UIController : MonoBehaviour
                 m_BuyWheelButton.SetActive(true);
                 // Price tiers by index: 0–10 cost 5000, 11–20 cost 7500, and 21 and up cost 10000.
                 // BuyOrMountWheels charges the same tiers, so change both together.
-                if (currentWheeels <= 10)
+                if (currentWheels <= 10)
                 {
                     m_BuyWheelButtonTxt.text = "5000$ BUY";
-                }else if (currentWheeels > 10 && currentWheeels <= 20)
+                }else if (currentWheels > 10 && currentWheels <= 20)
                 {
                     m_BuyWheelButtonTxt.text = "7500$ BUY";
                 }
@@ -344,16 +344,16 @@ public class UIController : MonoBehaviour
 
         // A purchase only unlocks the wheel. Mounting takes a second press, once the button reads
         // "Set Wheels". Money is checked here because SetMoney has no lower bound.
-        if (newLockedWheelsA[currentWheeels] == 1)
+        if (newLockedWheelsA[currentWheels] == 1)
         {
             bool confirm = false;
             // Each tier test includes the money check. A wheel at index 0–10 with too little money
             // falls through to the later branches, which need even more, so nothing is charged.
-            if (currentWheeels <= 10 && money >= 5000)
+            if (currentWheels <= 10 && money >= 5000)
             {
                 SetMoney(5000, 1);
                 confirm = true;
-            }else if (currentWheeels > 10 && currentWheeels <= 20 && money >= 7500)
+            }else if (currentWheels > 10 && currentWheels <= 20 && money >= 7500)
             {
                 SetMoney(7500, 1);
                 confirm = true;
@@ -365,7 +365,7 @@ public class UIController : MonoBehaviour
 
             if (confirm)
             {
-                newLockedWheelsA[currentWheeels] = 0;
+                newLockedWheelsA[currentWheels] = 0;
                 PlayerPrefsX.SetIntArray("locked_wheels", newLockedWheelsA);
             }
         }
@@ -373,8 +373,8 @@ public class UIController : MonoBehaviour
         {
             // Only the index is written. WheelState then hides the button because the current
             // wheels now equal the mounted ones.
-            PlayerPrefs.SetInt("car_wheels", currentWheeels);
-            mountedWheeels = currentWheeels;
+            PlayerPrefs.SetInt("car_wheels", currentWheels);
+            mountedWheels = currentWheels;
         }
         WheelState();
     }
