@@ -53,9 +53,9 @@ public class FacebookStarRewarder : MonoBehaviour
     {
         // Reads the stored total when the delayed call fires, so both rewards still add 10,000
         // each.
-        int m_Money = PlayerPrefs.GetInt("money");
-        m_Money += 10000;
-        PlayerPrefs.SetInt("money", m_Money);
-        m_MoneyText.text = m_Money.ToString();
+        int money = PlayerPrefs.GetInt("money");
+        money += 10000;
+        PlayerPrefs.SetInt("money", money);
+        m_MoneyText.text = money.ToString();
     }
 }

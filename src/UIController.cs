@@ -337,14 +337,14 @@ public class UIController : MonoBehaviour
 
     public void BuyOrMountWheels()
     {
-        int[] newLockedWheelsA = PlayerPrefsX.GetIntArray("locked_wheels");
+        int[] lockedWheels = PlayerPrefsX.GetIntArray("locked_wheels");
 
         int money = PlayerPrefs.GetInt("money");
 
 
         // A purchase only unlocks the wheel. Mounting takes a second press, once the button reads
         // "Set Wheels". Money is checked here because SetMoney has no lower bound.
-        if (newLockedWheelsA[currentWheels] == 1)
+        if (lockedWheels[currentWheels] == 1)
         {
             bool confirm = false;
             // Each tier test includes the money check. A wheel at index 0–10 with too little money
@@ -365,8 +365,8 @@ public class UIController : MonoBehaviour
 
             if (confirm)
             {
-                newLockedWheelsA[currentWheels] = 0;
-                PlayerPrefsX.SetIntArray("locked_wheels", newLockedWheelsA);
+                lockedWheels[currentWheels] = 0;
+                PlayerPrefsX.SetIntArray("locked_wheels", lockedWheels);
             }
         }
         else
@@ -386,7 +386,7 @@ public class UIController : MonoBehaviour
     public void IncriseLevel(string type)
     {
         //Function for increset level for each type
-        int cashe = PlayerPrefs.GetInt("money");
+        int cash = PlayerPrefs.GetInt("money");
         // type comes from the button event: "max_speed", "max_torque", "max_braking",
         // "max_handling" or "max_nitro". Any other value does nothing. Money is read once, and at
         // most one level is bought per call.
@@ -399,35 +399,35 @@ public class UIController : MonoBehaviour
                 switch (curLevel)
                 {
                     case 0:
-                        if (cashe - 5000 >= 0)
+                        if (cash - 5000 >= 0)
                         {
                             SetMoney(5000, 1);
                             curLevel++;
                         }
                         break;
                     case 1:
-                        if (cashe - 10000 >= 0)
+                        if (cash - 10000 >= 0)
                         {
                             SetMoney(10000, 1);
                             curLevel++;
                         }
                         break;
                     case 2:
-                        if (cashe - 15000 >= 0)
+                        if (cash - 15000 >= 0)
                         {
                             SetMoney(15000, 1);
                             curLevel++;
                         }
                         break;
                     case 3:
-                        if (cashe - 20000 >= 0)
+                        if (cash - 20000 >= 0)
                         {
                             SetMoney(20000, 1);
                             curLevel++;
                         }
                         break;
                     case 4:
-                        if (cashe - 25000 >= 0)
+                        if (cash - 25000 >= 0)
                         {
                             SetMoney(25000, 1);
                             curLevel++;
@@ -461,35 +461,35 @@ public class UIController : MonoBehaviour
                 switch (curLevelT)
                 {
                     case 0:
-                        if (cashe - 5000 >= 0)
+                        if (cash - 5000 >= 0)
                         {
                             SetMoney(5000, 1);
                             curLevelT++;
                         }
                         break;
                     case 1:
-                        if (cashe - 10000 >= 0)
+                        if (cash - 10000 >= 0)
                         {
                             SetMoney(10000, 1);
                             curLevelT++;
                         }
                         break;
                     case 2:
-                        if (cashe - 15000 >= 0)
+                        if (cash - 15000 >= 0)
                         {
                             SetMoney(15000, 1);
                             curLevelT++;
                         }
                         break;
                     case 3:
-                        if (cashe - 20000 >= 0)
+                        if (cash - 20000 >= 0)
                         {
                             SetMoney(20000, 1);
                             curLevelT++;
                         }
                         break;
                     case 4:
-                        if (cashe - 25000 >= 0)
+                        if (cash - 25000 >= 0)
                         {
                             SetMoney(25000, 1);
                             curLevelT++;
@@ -521,35 +521,35 @@ public class UIController : MonoBehaviour
                 switch (curLevelB)
                 {
                     case 0:
-                        if (cashe - 5000 >= 0)
+                        if (cash - 5000 >= 0)
                         {
                             SetMoney(5000, 1);
                             curLevelB++;
                         }
                         break;
                     case 1:
-                        if (cashe - 10000 >= 0)
+                        if (cash - 10000 >= 0)
                         {
                             SetMoney(10000, 1);
                             curLevelB++;
                         }
                         break;
                     case 2:
-                        if (cashe - 15000 >= 0)
+                        if (cash - 15000 >= 0)
                         {
                             SetMoney(15000, 1);
                             curLevelB++;
                         }
                         break;
                     case 3:
-                        if (cashe - 20000 >= 0)
+                        if (cash - 20000 >= 0)
                         {
                             SetMoney(20000, 1);
                             curLevelB++;
                         }
                         break;
                     case 4:
-                        if (cashe - 25000 >= 0)
+                        if (cash - 25000 >= 0)
                         {
                             SetMoney(25000, 1);
                             curLevelB++;
@@ -581,35 +581,35 @@ public class UIController : MonoBehaviour
                 switch (curLevelH)
                 {
                     case 0:
-                        if (cashe - 5000 >= 0)
+                        if (cash - 5000 >= 0)
                         {
                             SetMoney(5000, 1);
                             curLevelH++;
                         }
                         break;
                     case 1:
-                        if (cashe - 10000 >= 0)
+                        if (cash - 10000 >= 0)
                         {
                             SetMoney(10000, 1);
                             curLevelH++;
                         }
                         break;
                     case 2:
-                        if (cashe - 15000 >= 0)
+                        if (cash - 15000 >= 0)
                         {
                             SetMoney(15000, 1);
                             curLevelH++;
                         }
                         break;
                     case 3:
-                        if (cashe - 20000 >= 0)
+                        if (cash - 20000 >= 0)
                         {
                             SetMoney(20000, 1);
                             curLevelH++;
                         }
                         break;
                     case 4:
-                        if (cashe - 25000 >= 0)
+                        if (cash - 25000 >= 0)
                         {
                             SetMoney(25000, 1);
                             curLevelH++;
@@ -641,35 +641,35 @@ public class UIController : MonoBehaviour
                 switch (curLevelN)
                 {
                     case 0:
-                        if (cashe - 5000 >= 0)
+                        if (cash - 5000 >= 0)
                         {
                             SetMoney(5000, 1);
                             curLevelN++;
                         }
                         break;
                     case 1:
-                        if (cashe - 10000 >= 0)
+                        if (cash - 10000 >= 0)
                         {
                             SetMoney(10000, 1);
                             curLevelN++;
                         }
                         break;
                     case 2:
-                        if (cashe - 15000 >= 0)
+                        if (cash - 15000 >= 0)
                         {
                             SetMoney(15000, 1);
                             curLevelN++;
                         }
                         break;
                     case 3:
-                        if (cashe - 20000 >= 0)
+                        if (cash - 20000 >= 0)
                         {
                             SetMoney(20000, 1);
                             curLevelN++;
                         }
                         break;
                     case 4:
-                        if (cashe - 25000 >= 0)
+                        if (cash - 25000 >= 0)
                         {
                             SetMoney(25000, 1);
                             curLevelN++;
