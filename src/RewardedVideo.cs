@@ -87,8 +87,7 @@ public class RewardedVideo : MonoBehaviour {
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
         int money = PlayerPrefs.GetInt("money");
-        int premiumic = 10000; 
-        money += premiumic;
+        money += 10000;
         PlayerPrefs.SetInt("money", money);
         m_CurrentMoney.text = money.ToString();
         LoadRewardBasedAd();
